@@ -3,6 +3,13 @@ using UnityEngine;
 [System.Serializable]
 public partial class CameraPhysics : MonoBehaviour
 {
+    public Transform target;
+    public Transform myTransform;
+    public GameObject Player;
+    public float targetHeight, targetRight, distance, distmod, maxDistance, minDistance, xSpeed, ySpeed, yMinLimit, yMaxLimit;
+    public float zoomRate, rotationDampening, Yukseklik, speed, x, y;
+    public bool RotationCamera, prevButtonRight;
+
     public CameraPhysics() : base() {
     this.targetHeight = (float)2;
     this.distance = 6;

@@ -3,6 +3,13 @@ using UnityEngine;
 [System.Serializable]
 public partial class CameraPhysicsSettings : MonoBehaviour
 {
+    public GameObject Car;
+    public CameraPhysics Orbit;
+    public Camera Kamera;
+    public bool DistanceBool, ShakeBool, RotationBool;
+    public float RotationYA, RotationYE, RotationYAR, RotationYER, RotationDampening, TargetHeight, TargetRight, Distance;
+    public float FieldOfView, Mph, MphSpeed, RotationCM, RotationCMR;
+
     public CameraPhysicsSettings() : base() {
     this.RotationYER = (float)-0.02f;
     this.RotationYA = (float)1.58f;
