@@ -11,13 +11,13 @@ public partial class CameraPhysics : MonoBehaviour
     public bool RotationCamera, prevButtonRight;
 
     public CameraPhysics() : base() {
-    this.targetHeight = (float)2;
+    this.targetHeight = 2;
     this.distance = 6;
     this.maxDistance = 20;
     this.minDistance = 5;
-    this.rotationDampening = (float)3;
-    this.xSpeed = (float)250;
-    this.ySpeed = (float)120;
+    this.rotationDampening = 3;
+    this.xSpeed = 250;
+    this.ySpeed = 120;
     this.yMinLimit = -10;
     this.yMaxLimit = 80;
     this.zoomRate = 1;
@@ -34,7 +34,7 @@ public partial class CameraPhysics : MonoBehaviour
         Vector3 angles = myTransform.eulerAngles;
         x = angles.y;
         y = Yukseklik;
-        if((bool)this.GetComponent<Rigidbody>())
+        if(this.GetComponent<Rigidbody>())
             this.GetComponent<Rigidbody>().freezeRotation = true;
         Player = GameObject.FindGameObjectWithTag("Player");
     }
@@ -51,7 +51,7 @@ public partial class CameraPhysics : MonoBehaviour
     
     public virtual void  LateUpdate()
     {
-        if(!(bool)target)
+        if(!target)
             return;
         float targetRotationAngle;
         float curRotationAngle;
