@@ -11,16 +11,16 @@ public partial class CameraPhysics : MonoBehaviour
     public bool RotationCamera, prevButtonRight;
 
     public CameraPhysics() : base() {
-    this.targetHeight = 2;
-    this.distance = 6;
-    this.maxDistance = 20;
-    this.minDistance = 5;
-    this.rotationDampening = 3;
-    this.xSpeed = 250;
-    this.ySpeed = 120;
-    this.yMinLimit = -10;
-    this.yMaxLimit = 80;
-    this.zoomRate = 1;
+        this.targetHeight = 2;
+        this.distance = 6;
+        this.maxDistance = 20;
+        this.minDistance = 5;
+        this.rotationDampening = 3;
+        this.xSpeed = 250;
+        this.ySpeed = 120;
+        this.yMinLimit = -10;
+        this.yMaxLimit = 80;
+        this.zoomRate = 1;
     }
 
     /// <summary>

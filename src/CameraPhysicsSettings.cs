@@ -11,9 +11,9 @@ public partial class CameraPhysicsSettings : MonoBehaviour
     public float FieldOfView, Mph, MphSpeed, RotationCM, RotationCMR;
 
     public CameraPhysicsSettings() : base() {
-    this.RotationYER = -0.02f;
-    this.RotationYA = 1.58f;
-    this.RotationYE = 1.62f;
+        this.RotationYER = -0.02f;
+        this.RotationYA = 1.58f;
+        this.RotationYE = 1.62f;
     }
 
     /// <summary>
