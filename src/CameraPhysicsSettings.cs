@@ -44,9 +44,9 @@ public partial class CameraPhysicsSettings : MonoBehaviour
         {
             // With a base of 50, an Mph of 150 gives 55. The result is capped at 60, even when the
             // base is higher.
-            Kamera.gameObject.GetComponent<Camera>().fieldOfView = FieldOfView + Mph / 30;
-            if((!(Kamera.gameObject.GetComponent<Camera>().fieldOfView <= 60)))
-                Kamera.gameObject.GetComponent<Camera>().fieldOfView = 60;
+            Kamera.fieldOfView = FieldOfView + Mph / 30;
+            if((!(Kamera.fieldOfView <= 60)))
+                Kamera.fieldOfView = 60;
         }
         if(ShakeBool)
         {
