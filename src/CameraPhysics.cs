@@ -44,8 +44,8 @@ public partial class CameraPhysics : MonoBehaviour
         // V toggles between mouse orbit and automatic trailing. In trailing mode the pitch is
         // reset to Yukseklik every frame.
         if((Input.GetKeyDown(KeyCode.V)))
-            RotationCamera = RotationCamera == false;
-        if((RotationCamera == false))
+            RotationCamera = !RotationCamera;
+        if(!RotationCamera)
             y = Yukseklik;
     }
     
@@ -55,13 +55,13 @@ public partial class CameraPhysics : MonoBehaviour
             return;
         float targetRotationAngle;
         float curRotationAngle;
-        if((RotationCamera == true))
+        if(RotationCamera)
         {
             x += Input.GetAxis("Mouse X") * xSpeed * 0.02f;
             y -= Input.GetAxis("Mouse Y") * ySpeed * 0.02f;
         }
         else
-            if((prevButtonRight == true))
+            if(prevButtonRight)
             {
                 // Forward speed along the vehicle's own z axis. Below -2 the camera swings round
                 // to face the vehicle's front.
